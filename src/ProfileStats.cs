@@ -10,14 +10,14 @@ namespace Tallaro{
     string url = "http://www.darkspace.net/index.htm?module=profile.php&view="+userid;
 
     HttpWebRequest req =  (HttpWebRequest)WebRequest.Create(url);
-    HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+    using HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
     Stream stream = resp.GetResponseStream();
-    StreamReader sr = new StreamReader(stream,System.Text.Encoding.UTF8);
-    string data = sr.ReadToEnd().ToString();
+    using StreamReader sr = new StreamReader(stream,System.Text.Encoding.UTF8);
+    string data = new string(' ', 40) + sr.ReadToEnd().ToString();
 
     // Each offset skips the label and the markup after it, and the length covers the widest value
     // expected. "Kills" is 5 characters, so +14 starts 9 characters past its end. A missing label
-    // makes IndexOf return -1, so reading starts near the page start. A window running past the
+    // makes IndexOf return -1, so its window lies in the 40 blanks put first: "". A window past the
     // end throws ArgumentOutOfRangeException.
     statsarray[0] = data.Substring(data.IndexOf("Kills") + 14,5);                   //Player Kills
     statsarray[1] = data.Substring(data.IndexOf("Killed") + 15,5);                  //Times Killed
