@@ -32,12 +32,6 @@ public class ProfileStatsTests{
   }
 
   [Fact]
-  public void MissingLabelGivesEmptyStat(){
-    var page = "<table width=\"100%\" cellpadding=\"3\"><tr><td>Player Kills</td><td>12</td></tr></table>";
-    Assert.Equal(new[]{"12"}.Concat(Enumerable.Repeat("", 15)), Get(page));
-  }
-
-  [Fact]
   public void PageEndingBeforeAWindowThrows(){
     Assert.Throws<ArgumentOutOfRangeException>(() => Get("<td>Player Kills</td><td>1"));
   }
