@@ -13,7 +13,7 @@ namespace Tallaro{
     using HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
     Stream stream = resp.GetResponseStream();
     using StreamReader sr = new StreamReader(stream,System.Text.Encoding.UTF8);
-    string data = new string(' ', 40) + sr.ReadToEnd().ToString();
+    string data = new string(' ', 40) + sr.ReadToEnd();
 
     // Each offset skips the label and the markup after it, and the length covers the widest value
     // expected. "Kills" is 5 characters, so +14 starts 9 characters past its end. A missing label
