@@ -10,7 +10,7 @@ namespace Tallaro{
     string url = "http://www.darkspace.net/index.htm?module=profile.php&view="+userid;
 
     HttpWebRequest req =  (HttpWebRequest)WebRequest.Create(url);
-    using HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+    using WebResponse resp = req.GetResponse();
     Stream stream = resp.GetResponseStream();
     using StreamReader sr = new StreamReader(stream,System.Text.Encoding.UTF8);
     string data = new string(' ', 40) + sr.ReadToEnd();
